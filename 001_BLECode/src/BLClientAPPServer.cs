@@ -1,4 +1,3 @@
-using MIBEVAN.Util;
 using System;
 using System.Data;
 using System.Runtime.InteropServices;

@@ -125,9 +125,10 @@ namespace ExcelHelper
                 writebl = true;
                 point = PreviousPoint[PreviousPoint.Count - 1];
                 // Picks the first range with the same x. If several ranges share an x, the
-                // earliest wins, and the result is -1 if none matches.
+                // earliest wins, and the result is -1 if none matches. NowY is the point's offset
+                // from the range's start, so the next GetPoint gives the same point again.
                 this.xIndex = pointRC.FindIndex(delegate (int[] x) { return x[0].Equals(PreviousPoint[PreviousPoint.Count - 1][0]); });
-                NowY = PreviousPoint[PreviousPoint.Count - 1][1]-1;
+                NowY = PreviousPoint[PreviousPoint.Count - 1][1] - pointRC[xIndex][1];
                 PreviousPoint.RemoveAt(PreviousPoint.Count - 1);
                 return true;
             }

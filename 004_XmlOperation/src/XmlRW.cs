@@ -120,8 +120,8 @@ namespace XmlOperation
             if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string sFilePath = sfd.FileName.ToString();
-                string strFileName = sFilePath.Substring(sFilePath.LastIndexOf("\\") + 1);
-                string strFilePath = sFilePath.Substring(0, sFilePath.LastIndexOf("\\"));
+                string strFileName = System.IO.Path.GetFileName(sFilePath);
+                string strFilePath = System.IO.Path.GetDirectoryName(sFilePath);
                 docWrite.Save(sfd.FileName);
                 return true;
             }
