@@ -41,6 +41,10 @@ namespace MELNETRO
 
         private readonly List<String[]> DeviceMac = new List<string[]>();
         private readonly List<InputPoint> inputPoints = new List<InputPoint>();
+        /// <summary>
+        /// 当前加载的Excel，WebBrowser_DocumentCompleted 中绑定
+        /// </summary>
+        private ExcelRW excelWrite;
         private readonly Regex cd = new Regex("^[A-Z]+$"); // 只允许输入大写字母
 
         public ExcelForm(bool inputbl, MainForm mainForm)
@@ -373,7 +377,7 @@ namespace MELNETRO
             {
                 string fileName = string.Empty;
                 XmlRW xmlRW = new XmlRW();
-                if (xmlRW.loadXml(ref fileName))
+                if (xmlRW.loadXml(out fileName))
                 {
                     panel1.Enabled = false;
                     gb_sheetset.Text = fileName;
@@ -796,7 +800,7 @@ namespace MELNETRO
                     ListViewItem lvi = new ListViewItem();
                     if (inputPoints[projectIndex].C_R_bl)
                     {
-                        lvi.Text = GetColumnEN(item[0]);
+                        lvi.Text = inputPoints[projectIndex].GetColumnEN(item[0]);
                         lvi.SubItems.Add(item[1].ToString());
                         lvi.SubItems.Add(item[2].ToString());
                         listView.Items.Add(lvi);
@@ -804,8 +808,8 @@ namespace MELNETRO
                     else
                     {
                         lvi.Text = item[0].ToString();
-                        lvi.SubItems.Add(GetColumnEN(item[1]));
-                        lvi.SubItems.Add(GetColumnEN(item[2]));
+                        lvi.SubItems.Add(inputPoints[projectIndex].GetColumnEN(item[1]));
+                        lvi.SubItems.Add(inputPoints[projectIndex].GetColumnEN(item[2]));
                         listView.Items.Add(lvi);
                     }
                 }
@@ -817,7 +821,8 @@ namespace MELNETRO
         /// Converts a 1-based column number to letters using colummnStr, where A=1 and Z=26. For
         /// two letters, 28 gives 28/26=1 and 28%26=2, so "AB". For three letters, 731 gives
         /// 731/676=1, then 55/26=2 and 55%26=3, so "ABC". Numbers above 17576 return an empty
-        /// string, and 0 returns ".".
+        /// string, and 0 returns ".". Multiples of 26 come out wrong (52 gives "B." for "AZ"), so
+        /// the list shows InputPoint.GetColumnEN's letters.
         /// </summary>
         public string GetColumnEN(int index)
         {

@@ -32,9 +32,9 @@ namespace MELNETRO
         /// These service and characteristic IDs are passed to every BluetoothLECode created in
         /// LoadProject.
         /// </summary>
-        readonly private string _serviceGuid = "6e400001-b5a3-f393-e0a9-e50e24dcca9e";
-        readonly private string _writeCharacteristicGuid = "6e400002-b5a3-f393-e0a9-e50e24dcca9e";
-        readonly private string _notifyCharacteristicGuid = "6e400003-b5a3-f393-e0a9-e50e24dcca9e";
+        readonly internal string _serviceGuid = "6e400001-b5a3-f393-e0a9-e50e24dcca9e";
+        readonly internal string _writeCharacteristicGuid = "6e400002-b5a3-f393-e0a9-e50e24dcca9e";
+        readonly internal string _notifyCharacteristicGuid = "6e400003-b5a3-f393-e0a9-e50e24dcca9e";
         /// <summary>
         /// This stays false until DGVinit has filled the grid, so CellValueChanged ignores the
         /// initial cell writes.
@@ -1097,12 +1097,14 @@ namespace MELNETRO
 
             // The status update is posted to the UI thread, while the connect instruction is
             // written from this pool thread.
+            // deviceIndex is the device's place in Device_MAC_NAME; its row and slot are ConnectNum.
+            int connectNum = DALLANIA_Com.PortComs[comIndex].Device_MAC_NAME[deviceIndex].ConnectNum;
             this.BeginInvoke(new EventHandler(delegate
             {
                 //控件操作
-                SetConnectType(deviceIndex, 1);
+                SetConnectType(connectNum, 1);
             }));
-            DALLANIA_Com.WriteATCom(PortInstructionsType.ConnectByOrder, DALLANIA_Com.PortComs[comIndex].sp, deviceIndex);
+            DALLANIA_Com.WriteATCom(PortInstructionsType.ConnectByOrder, DALLANIA_Com.PortComs[comIndex].sp, connectNum);
             PublicClass.log.Error("尝试重连设备" + DALLANIA_Com.PortComs[comIndex].sp.PortName + ", Num ="+ DALLANIA_Com.PortComs[comIndex].Device_MAC_NAME[deviceIndex].ConnectNum);
         }
         public void WriteComPort(PortInstructionsType portInstructionsType, int indexConnect)
