@@ -30,7 +30,7 @@ namespace MELNETRO
         private string filePath = string.Empty;
         /// <summary>
         /// These service and characteristic IDs are passed to every BluetoothLECode created in
-        /// LoadProject.
+        /// LoadProject and BLE_COM_Form.
         /// </summary>
         readonly internal string _serviceGuid = "6e400001-b5a3-f393-e0a9-e50e24dcca9e";
         readonly internal string _writeCharacteristicGuid = "6e400002-b5a3-f393-e0a9-e50e24dcca9e";
