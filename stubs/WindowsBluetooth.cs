@@ -263,7 +263,9 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
         {
             byte[] bytes;
             Security.Cryptography.CryptographicBuffer.CopyToByteArray(value, out bytes);
-            return Task.Run(() => device.Write(bytes));
+            // Sent in the order written; the call completes afterwards.
+            GattCommunicationStatus status = device.Write(bytes);
+            return Task.Run(() => status);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Threading;
 using Windows.Devices.Bluetooth;
 using Windows.Devices.Bluetooth.GenericAttributeProfile;
 using Windows.Security.Cryptography;
@@ -55,6 +56,7 @@ namespace BLECode
         private GattDeviceService currentService;
         private GattCharacteristic currentWriteCharacteristic;
         private GattCharacteristic currentNotifyCharacteristic;
+        private SynchronizationContext context;
 
         /// <summary>
         /// 设备MAC地址，如 c0:a5:e8:00:00:01
@@ -78,6 +80,10 @@ namespace BLECode
             {
                 // A repeated call lets go of the earlier link first.
                 Dispose();
+                context = SynchronizationContext.Current;
+                // Nothing is reported before the caller has the call back: MainForm lists the
+                // gauge only after ConnectBLE returns.
+                await System.Threading.Tasks.Task.Yield();
                 BluetoothLEDevice device = await BluetoothLEDevice.FromBluetoothAddressAsync(Convert.ToUInt64(mac.Replace(":", ""), 16));
                 if (device == null)
                 {
@@ -132,15 +138,22 @@ namespace BLECode
             }
         }
 
+        /// <summary>
+        /// The API reports on a thread of its own; the status is handed to the thread that called
+        /// ConnectBLE, where the other statuses arrive after their awaits.
+        /// </summary>
         private void CurrentDevice_ConnectionStatusChanged(BluetoothLEDevice sender, object args)
         {
-            if (sender.ConnectionStatus == BluetoothConnectionStatus.Disconnected)
+            string status = sender.ConnectionStatus == BluetoothConnectionStatus.Disconnected
+                ? "设备已断开,自动重连"
+                : "设备连接状态" + GattCommunicationStatus.Success.ToString();
+            if (context != null)
             {
-                ValueChanged?.Invoke(MsgType.CTS, "设备已断开,自动重连", CurrentDeviceMAC);
+                context.Post(o => ValueChanged?.Invoke(MsgType.CTS, status, CurrentDeviceMAC), null);
             }
             else
             {
-                ValueChanged?.Invoke(MsgType.CTS, "设备连接状态" + GattCommunicationStatus.Success.ToString(), CurrentDeviceMAC);
+                ValueChanged?.Invoke(MsgType.CTS, status, CurrentDeviceMAC);
             }
         }
 

@@ -231,8 +231,14 @@ namespace MELNETRO.Tests
                 Assert.True(Ui.WaitFor(() => main.Row(0).Contains("设备已断开,自动重连")));
                 Assert.True(Ui.WaitFor(() => main.Row(0).Contains(Success)));
                 main.Select(0);
-                main.Call("重新连接ToolStripMenuItem_Click", null, EventArgs.Empty);
-                Assert.True(Ui.WaitFor(() => main.Form.bles[0].CTS == Success));
+                // Linked again, the gauge notifies its readings from the first one.
+                string stdout = Ui.Stdout(() =>
+                {
+                    main.Call("重新连接ToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Ui.Pump(2500);
+                });
+                Assert.Contains("c0:a5:e8:00:00:01,str=1.25", stdout);
+                Assert.Equal(Success, main.Form.bles[0].CTS);
 
                 main.Call("Button_DeleteInformation_Click", null, EventArgs.Empty);
                 Assert.Empty(main.Form.bles);

@@ -90,17 +90,20 @@ namespace MELNETRO.Tests
         }
 
         [Fact]
-        public void KeyboardOutputTypesTimeKeyBeforeReadingAndKeyAfter()
+        public void KeyboardOutputTypesDateTimeKeyBeforeReadingAndKeyAfter()
         {
             using (MainWindow main = new MainWindow())
             {
                 PublicClass.outPutModel = new[] { "{TAB}", "", "{ENTER}" };
-                PublicClass.timeOutput = true;
+                PublicClass.dateOutput = PublicClass.timeOutput = true;
                 string stdout = Ui.Stdout(() => main.Call("OutPutText", "-12.5", "c0:a5:e8:00:00:01"));
                 int[] keys = MainWindow.KeysDown(stdout);
-                // HH:mm:ss and a space: six digits, Shift with ';' for each colon.
-                Assert.Equal(new[] { 0x10, 0xBA }, keys.Skip(2).Take(2));
-                Assert.Equal(new[] { 0x20, 0x09, 0xBD, 0x31, 0x32, 0x6E, 0x35, 0x0D }, keys.Skip(10));
+                // yyyy:MM:dd and HH:mm:ss, each with a space: fourteen digits, Shift with ';' for
+                // each of the four colons.
+                Assert.Equal(14 + 4 * 2 + 2 + 7, keys.Length);
+                Assert.Equal(new[] { 0x10, 0xBA }, keys.Skip(4).Take(2));
+                Assert.Equal(4, keys.Count(k => k == 0x10));
+                Assert.Equal(new[] { 0x20, 0x09, 0xBD, 0x31, 0x32, 0x6E, 0x35, 0x0D }, keys.Skip(keys.Length - 8));
                 Assert.Equal(keys.Length, Regex(stdout, "flags=3"));
             }
         }

@@ -17,14 +17,30 @@ namespace MELNETRO.Tests
 
         public MainWindow(string dir = null)
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             PublicClass.connectType = PublicClass.ConnectType.BLE;
             PublicClass.outPutModel = new[] { string.Empty, string.Empty, string.Empty };
             PublicClass.dateOutput = PublicClass.timeOutput = PublicClass.speechbl = PublicClass.showDialogbl = false;
             Form = new MainForm();
             Form.Show();
+            // What follows an await comes back to this thread, as under Application.Run.
+            SynchronizationContext.SetSynchronizationContext(new FormContext(Form));
             Dir = dir ?? Ui.TempDir();
             Ui.Set(Form, "filePath", Dir);
+        }
+
+        private sealed class FormContext : SynchronizationContext
+        {
+            private readonly Control control;
+
+            public FormContext(Control control)
+            {
+                this.control = control;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                control.BeginInvoke(d, state);
+            }
         }
 
         public DataGridView Grid
