@@ -47,7 +47,8 @@ namespace MELNETRO
         public DALLANIA_Com_Tool DALLANIA_Com;
         /// <summary>
         /// This is the index in DALLANIA_Com.PortComs of the port named in comboBox_com, refreshed
-        /// on mode switch and port change. SetBeep_Com and timerOut_Tick write through it.
+        /// on mode switch and port change. SetBeep_Com checks it, then writes to the port it finds
+        /// by name; timerOut_Tick writes to each device's own port.
         /// </summary>
         public int comIndex;
         public PortInstructionsType pt;
@@ -402,6 +403,8 @@ namespace MELNETRO
                 else
                 {
                     CloseComDeviceConnect();
+                    // bles is empty in serial mode, so this blanks the serial rows.
+                    RefreshDGV_BLE();
                     checkBox_BLE.Checked = true;
                     PublicClass.connectType = PublicClass.ConnectType.BLE;
                     button_SetDialog.Text = "配置设备";
@@ -789,11 +792,11 @@ namespace MELNETRO
         /// </summary>
         private void FullCloseBLE()
         {
-            // Only entries that have reported a status are disposed; the rest are dropped with the
-            // list.
+            // Every entry is disposed, also one still linking, and its handlers are removed.
             foreach(var variable in bles)
             {
-                if (variable.CTS != string.Empty)
+                variable.bluetoothLE.ValueChanged -= GetValue;
+                variable.bluetoothLE.DataChanged -= GetData;
                 variable.bluetoothLE.Dispose();
             }
             bles.Clear();
@@ -808,8 +811,9 @@ namespace MELNETRO
         /// <param name="index"></param>
         public void DeleteInformation_BLE(int index)
         {
-            // The caller must pass an index below bles.Count.
-            if (bles[index].CTS != string.Empty)
+            // The caller must pass an index below bles.Count. A device still linking is disposed too.
+            bles[index].bluetoothLE.ValueChanged -= GetValue;
+            bles[index].bluetoothLE.DataChanged -= GetData;
             bles[index].bluetoothLE.Dispose();
             bles[index].bluetoothLE = null;
             bles.RemoveAt(index);
@@ -955,7 +959,9 @@ namespace MELNETRO
                     case ComMsgType.SpaceBeep:
                         {
                             // SpaceBeep redraws every device of the reporting port from its stored
-                            // state.
+                            // state, on the UI thread while the port thread waits.
+                            this.Invoke(new EventHandler(delegate
+                            {
                             foreach (var auto in DALLANIA_Com.PortComs[PortComsIndex].Device_MAC_NAME)
                             {
                                 if (auto.Connectbl)
@@ -968,6 +974,7 @@ namespace MELNETRO
                                 }
 
                             }
+                            }));
                             break;
                         }
                     case ComMsgType.RestartConnect:
@@ -989,7 +996,10 @@ namespace MELNETRO
                             else
                             {
                                     
+                                this.Invoke(new EventHandler(delegate
+                                {
                                 AddDGV(Convert.ToInt32(Num), "-", "-", "-", false, false);
+                                }));
                             }
                             }
                         }
@@ -1181,7 +1191,7 @@ namespace MELNETRO
                         //空格发送出现错误，修正空格指令错误
                         byte[] array = DALLANIA_Com_Tool.StrToHexByte(str);
                         // The grid cell is updated only after the port write returns.
-                        DALLANIA_Com.PortComs[comIndex].sp.Write(array, 0, array.Length);
+                        DALLANIA_Com.PortComs[comindex].sp.Write(array, 0, array.Length);
                         DGV_DeviceList.Rows[index].Cells[4].Value = type;
                     }
                     else
@@ -1822,7 +1832,7 @@ namespace MELNETRO
                                 str += "010D0A";
                             }
                             byte[] list = DALLANIA_Com_Tool.StrToHexByte(str);
-                            DALLANIA_Com.PortComs[comIndex].sp.Write(list, 0, list.Length);
+                            vari.sp.Write(list, 0, list.Length);
                             varin.time = DateTime.Now;
                         }
                     }

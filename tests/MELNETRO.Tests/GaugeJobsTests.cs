@@ -15,6 +15,7 @@ namespace MELNETRO.Tests
         private readonly Dongle dongle = new Dongle("/dev/ttyUSB72",
             "MIBEVAN-A@c0:a5:e8:00:00:01=1.25" + string.Concat(Enumerable.Repeat(",-12.5", 30)) + ";MIBEVAN-B@c0:a5:e8:00:00:02=2,drop,3,4,5,6,7,8,9");
         private readonly MainWindow main = new MainWindow();
+        private int offThreadWrites;
 
         public ComJobsTests()
         {
@@ -22,7 +23,7 @@ namespace MELNETRO.Tests
             Assert.True(Ui.WaitFor(() => ports.Items.Contains(dongle.Port)));
             main.ClickMode("checkBox_COM", DialogResult.Yes);
             Assert.Equal(dongle.Port, ports.Text);
-
+            main.Grid.CellValueChanged += (s, e) => { if (main.Grid.InvokeRequired) offThreadWrites++; };
         }
 
         public void Dispose()
@@ -39,6 +40,7 @@ namespace MELNETRO.Tests
             Assert.True(Ui.WaitFor(() => scan.Text == "扫描设备"));
             Assert.True(Ui.WaitFor(() => main.Row(1) == "c0:a5:e8:00:00:02|MIBEVAN-B|-|False|False"));
             Assert.Equal("c0:a5:e8:00:00:01|MIBEVAN-A|-|False|False", main.Row(0));
+            Assert.Equal(0, offThreadWrites);
         }
 
         private void Connect(int row)
@@ -102,6 +104,42 @@ namespace MELNETRO.Tests
             main.Call("全部断链ToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.All(Enumerable.Range(0, 7), i => Assert.Equal("-|-|-|False|False", main.Row(i)));
             Assert.True(Ui.WaitFor(() => !main.Gauge(0).Connectbl));
+
+            // Leaving serial mode through its own box blanks the rows too.
+            Connect(0);
+            main.ClickMode("checkBox_COM", DialogResult.Yes);
+            Assert.All(Enumerable.Range(0, 7), i => Assert.Equal("-|-|-|False|False", main.Row(i)));
+        }
+
+        [Fact]
+        public void WithTwoDonglesTheBuzzerFramesGoToTheGaugeSOwnPort()
+        {
+            ComboBox ports = main.Control<ComboBox>("comboBox_com");
+            using (Dongle other = new Dongle("/dev/ttyUSB73", "MIBEVAN-A@c0:a5:e8:00:00:01;MIBEVAN-B@c0:a5:e8:00:00:02"))
+            {
+                Assert.True(Ui.WaitFor(() => ports.Items.Contains(other.Port)));
+                Scan();
+                Connect(0);
+                // The other dongle is chosen; the first one's gauge stays linked, and its resend
+                // goes to its own port.
+                ports.SelectedItem = other.Port;
+                main.Gauge(0).time = DateTime.Now.AddMinutes(-16);
+                main.Call("timerOut_Tick", null, EventArgs.Empty);
+                Assert.True(Ui.WaitFor(() => dongle.Output.Contains("buzzer slot 0 off")));
+                Assert.DoesNotContain("buzzer", other.Output);
+
+                // Through BLE mode and back, with the first dongle gone: the buzzer cell writes to
+                // the port shown.
+                main.ClickMode("checkBox_BLE", DialogResult.Yes);
+                dongle.Dispose();
+                Assert.True(Ui.WaitFor(() => !ports.Items.Contains(dongle.Port)));
+                main.ClickMode("checkBox_BLE", DialogResult.Yes);
+                Assert.Equal(other.Port, ports.Text);
+                Scan();
+                Connect(0);
+                main.ClickCell(4, 0);
+                Assert.True(Ui.WaitFor(() => other.Output.Contains("buzzer slot 0 on")));
+            }
         }
 
         [Fact]
@@ -243,6 +281,14 @@ namespace MELNETRO.Tests
                 main.Call("Button_DeleteInformation_Click", null, EventArgs.Empty);
                 Assert.Empty(main.Form.bles);
                 Assert.Equal("-|-|-|False|False", main.Row(0));
+
+                // A gauge deleted while it is still linking reports nothing afterwards.
+                BLECode.BluetoothLECode linking = new BLECode.BluetoothLECode("6e400001-b5a3-f393-e0a9-e50e24dcca9e", "6e400002-b5a3-f393-e0a9-e50e24dcca9e", "6e400003-b5a3-f393-e0a9-e50e24dcca9e") { CurrentDeviceMAC = "c0:a5:e8:00:00:02" };
+                main.Form.BlueToothConnect(linking, "MIBEVAN-B");
+                main.Select(0);
+                main.Call("Button_DeleteInformation_Click", null, EventArgs.Empty);
+                stdout = Ui.Stdout(() => Ui.Pump(2500));
+                Assert.DoesNotContain("c0:a5:e8:00:00:02", stdout);
             }
         }
     }
