@@ -520,9 +520,9 @@ namespace MELNETRO
                 if (index < 0)
                 {//添加MAC地址匹配的InputPoints
                     // The "All" entry is kept last in inputPoints, so a new scheme goes in just
-                    // before it.
+                    // before it and takes the mode shown.
                     inputPoints.Insert(inputPoints.Count - 1, new InputPoint(DeviceMac[comboBox_mac.SelectedIndex][0], DeviceMac[comboBox_mac.SelectedIndex][1]));
-                    inputPoints[inputPoints.Count - 1].C_R_bl = checkBox_coolumn.Checked;
+                    inputPoints[inputPoints.Count - 2].C_R_bl = checkBox_coolumn.Checked;
                 }
                 Refresh_LV_Column(listView_sheet, index);
             }
@@ -657,12 +657,17 @@ namespace MELNETRO
         private void WebExcelInit()
         {
             // Each browser still in the panel holds an unsaved workbook, so the user is offered a
-            // save before it is disposed.
+            // save before it is disposed. A save that is cancelled or fails leaves the browser, and
+            // the workbook stays loaded.
             foreach (WebBrowser webBrowser in panel_Excel.Controls)
             {
                 if (MessageBox.Show("当前测量数据未保存，是否保存", "温馨提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     WebExcelSave();
+                    if (!webBrowser.IsDisposed)
+                    {
+                        return;
+                    }
                 }
                 webBrowser.Dispose();
             }
@@ -800,7 +805,7 @@ namespace MELNETRO
                     ListViewItem lvi = new ListViewItem();
                     if (inputPoints[projectIndex].C_R_bl)
                     {
-                        lvi.Text = inputPoints[projectIndex].GetColumnEN(item[0]);
+                        lvi.Text = GetColumnEN(item[0]);
                         lvi.SubItems.Add(item[1].ToString());
                         lvi.SubItems.Add(item[2].ToString());
                         listView.Items.Add(lvi);
@@ -808,8 +813,8 @@ namespace MELNETRO
                     else
                     {
                         lvi.Text = item[0].ToString();
-                        lvi.SubItems.Add(inputPoints[projectIndex].GetColumnEN(item[1]));
-                        lvi.SubItems.Add(inputPoints[projectIndex].GetColumnEN(item[2]));
+                        lvi.SubItems.Add(GetColumnEN(item[1]));
+                        lvi.SubItems.Add(GetColumnEN(item[2]));
                         listView.Items.Add(lvi);
                     }
                 }
@@ -818,11 +823,11 @@ namespace MELNETRO
         }
 
         /// <summary>
-        /// Converts a 1-based column number to letters using colummnStr, where A=1 and Z=26. For
-        /// two letters, 28 gives 28/26=1 and 28%26=2, so "AB". For three letters, 731 gives
-        /// 731/676=1, then 55/26=2 and 55%26=3, so "ABC". Numbers above 17576 return an empty
-        /// string, and 0 returns ".". Multiples of 26 come out wrong (52 gives "B." for "AZ"), so
-        /// the list shows InputPoint.GetColumnEN's letters.
+        /// Converts a 1-based column number to letters using colummnStr, where A=1 and Z=26. Two
+        /// letters run from 27 ("AA") to 702 ("ZZ"): 28 gives 27/26=1 and 27%26+1=2, so "AB", and
+        /// 52 gives "AZ". Three letters run from 703 ("AAA") to 18278 ("ZZZ"): 731 is 28 past 703,
+        /// and 28/676+1=1, 28%676/26+1=2 and 28%26+1=3 give "ABC". Larger numbers return an empty
+        /// string, and 0 returns ".".
         /// </summary>
         public string GetColumnEN(int index)
         {
@@ -831,13 +836,13 @@ namespace MELNETRO
             {
                 str = colummnStr[(index)];
             }
-            if (index > 26 & index <= (26 * 26))
+            if (index > 26 & index <= (26 * 26 + 26))
             {
-                str = colummnStr[(index / 26)] + colummnStr[(index % 26)];
+                str = colummnStr[((index - 1) / 26)] + colummnStr[((index - 1) % 26 + 1)];
             }
-            if (index > (26 * 26) & index <= (26 * 26 * 26))
+            if (index > (26 * 26 + 26) & index <= (26 * 26 * 26 + 26 * 26 + 26))
             {
-                str = colummnStr[(index / 676)] + colummnStr[(index % 676 / 26)] + colummnStr[(index % 676 % 26)];
+                str = colummnStr[((index - 703) / 676 + 1)] + colummnStr[((index - 703) % 676 / 26 + 1)] + colummnStr[((index - 703) % 26 + 1)];
             }
             return str;
         }

@@ -80,7 +80,8 @@ namespace MELNETRO.Tests
 
         /// <summary>
         /// Runs the action while answering the next message box with the result, or the next file
-        /// dialog with the file name; returns the texts of the boxes answered.
+        /// dialog with the file name (cancelled when there is none); returns the texts of the boxes
+        /// answered.
         /// </summary>
         public static List<string> Answering(DialogResult result, Action action, string fileName = null)
         {
@@ -100,7 +101,7 @@ namespace MELNETRO.Tests
                         answered.Add(form.Text);
                         object dialog = Get<object>(form, "owner");
                         Get<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
-                        Get<Button>(dialog, "openSaveButton").PerformClick();
+                        Get<Button>(dialog, fileName == null ? "cancelButton" : "openSaveButton").PerformClick();
                     }
                 }
             };
