@@ -145,18 +145,30 @@ namespace MELNETRO
             rectangle3.Inflate(-5, -5);
             rectangle3.Height = 15;
             graphics.FillPath(pathGradientBrush, graphicsPath2);
+            pathGradientBrush.Dispose();
 
             this.btnrc = new Rectangle(rectangle.Location, rectangle.Size);
+            // Each paint makes a new bitmap, so the one from the last paint is let go.
+            this.btnbmp?.Dispose();
             this.btnbmp = new Bitmap(this.btnrc.Width, this.btnrc.Height);
-            Graphics.FromImage(this.btnbmp).SmoothingMode = SmoothingMode.AntiAlias;
+            using (Graphics btnGraphics = Graphics.FromImage(this.btnbmp))
+            {
+                btnGraphics.SmoothingMode = SmoothingMode.AntiAlias;
+            }
 
 
             // The window region is the union of both rounded shapes, so everything outside them is
             // clipped away, including the 8 pixels trimmed from the width and height.
             Region region = new Region(graphicsPath);
             region.Union(graphicsPath2);
+            graphicsPath.Dispose();
+            graphicsPath2.Dispose();
+            Region oldRegion = base.Region;
             base.Region = region;
+            oldRegion?.Dispose();
             BackColor = Color.FromArgb(255, 96, 125, 139);
+            // Raises Paint, so Form1_Paint runs.
+            base.OnPaint(pe);
         }
 
         private void DialogNum_MouseDown(object sender, MouseEventArgs e)

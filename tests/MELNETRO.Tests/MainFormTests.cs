@@ -174,6 +174,12 @@ namespace MELNETRO.Tests
                     PublicClass.showDialogbl = false;
                     dialog.SetPicture("9");
                     Assert.Equal("number_7", nums[0].Image.Tag);
+
+                    // A repaint lets go of the bitmap the last paint made.
+                    dialog.Refresh();
+                    System.Drawing.Bitmap painted = Ui.Get<System.Drawing.Bitmap>(dialog, "btnbmp");
+                    dialog.Refresh();
+                    Assert.Throws<ArgumentException>(() => painted.Width);
                 }
                 finally
                 {
