@@ -225,7 +225,9 @@ namespace BLECode
 
         public void Dispose()
         {
-            // Only suppresses finalization; no native resource is released here.
+            // A scan still running is stopped, so the native library no longer calls back into
+            // this instance.
+            StopScanBLEDevices();
             GC.SuppressFinalize(this);
         }
     }

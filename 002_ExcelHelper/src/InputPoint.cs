@@ -124,6 +124,11 @@ namespace ExcelHelper
                 // Re-enables walking even after the last range was finished.
                 writebl = true;
                 point = PreviousPoint[PreviousPoint.Count - 1];
+                // Returned in the order GetPoint gives, {y, x} when C_R_bl is false.
+                if (!C_R_bl)
+                {
+                    point = new int[2] { point[1], point[0] };
+                }
                 // Picks the first range with the same x. If several ranges share an x, the
                 // earliest wins, and the result is -1 if none matches. NowY is the point's offset
                 // from the range's start, so the next GetPoint gives the same point again.

@@ -84,6 +84,12 @@ namespace MELNETRO.Tests
             Assert.Equal(new[] { 3, 6 }, input.GetPoint());
             Assert.Equal(new[] { 3, 7 }, input.GetPoint());
             Assert.Equal(new[] { 4, 2 }, input.GetPoint());
+
+            // In row mode the step back gives the point swapped, as GetPoint gave it.
+            input.C_R_bl = false;
+            Assert.Equal(new[] { 3, 4 }, input.GetPoint());
+            Assert.True(input.BackOffPoint(out point));
+            Assert.Equal(new[] { 3, 4 }, point);
         }
 
         [Fact]
