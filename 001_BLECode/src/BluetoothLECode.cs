@@ -57,10 +57,6 @@ namespace BLECode
         private GattCharacteristic currentWriteCharacteristic;
         private GattCharacteristic currentNotifyCharacteristic;
         private SynchronizationContext context;
-        /// <summary>
-        /// Counts Dispose calls, so a link still being made when Dispose comes is let go.
-        /// </summary>
-        private int disposals;
 
         /// <summary>
         /// 设备MAC地址，如 c0:a5:e8:00:00:01
@@ -84,17 +80,11 @@ namespace BLECode
             {
                 // A repeated call lets go of the earlier link first.
                 Dispose();
-                int link = disposals;
                 context = SynchronizationContext.Current;
                 // Nothing is reported before the caller has the call back: MainForm lists the
                 // gauge only after ConnectBLE returns.
                 await System.Threading.Tasks.Task.Yield();
                 BluetoothLEDevice device = await BluetoothLEDevice.FromBluetoothAddressAsync(Convert.ToUInt64(mac.Replace(":", ""), 16));
-                if (link != disposals)
-                {
-                    device?.Dispose();
-                    return;
-                }
                 if (device == null)
                 {
                     ValueChanged?.Invoke(MsgType.CTS, "未找到设备", CurrentDeviceMAC);
@@ -201,7 +191,6 @@ namespace BLECode
 
         public void Dispose()
         {
-            disposals++;
             if (currentNotifyCharacteristic != null)
             {
                 currentNotifyCharacteristic.ValueChanged -= Characteristic_ValueChanged;

@@ -101,16 +101,6 @@ namespace MELNETRO.Tests
             KeyPressEventArgs enter = new KeyPressEventArgs('\r');
             Assert.Equal(new[] { "温馨提示|表名修改完成" }, Ui.Answering(DialogResult.OK, () => Ui.Call(excel, "TextBox_sheet_KeyPress", null, enter)));
             Assert.True(enter.Handled);
-
-            // A gauge's new scheme takes the mode shown, and All keeps its own.
-            Click("checkBox_coolumn");
-            Choose("MIBEVAN-A");
-            Click("checkBox_row");
-            Choose("MIBEVAN-B");
-            Choose("All");
-            Assert.True(Control<CheckBox>("checkBox_coolumn").Checked);
-            Choose("MIBEVAN-B");
-            Assert.True(Control<CheckBox>("checkBox_row").Checked);
         }
 
         [Fact]

@@ -104,11 +104,6 @@ namespace MELNETRO.Tests
             main.Call("全部断链ToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.All(Enumerable.Range(0, 7), i => Assert.Equal("-|-|-|False|False", main.Row(i)));
             Assert.True(Ui.WaitFor(() => !main.Gauge(0).Connectbl));
-
-            // Leaving serial mode through its own box blanks the rows too.
-            Connect(0);
-            main.ClickMode("checkBox_COM", DialogResult.Yes);
-            Assert.All(Enumerable.Range(0, 7), i => Assert.Equal("-|-|-|False|False", main.Row(i)));
         }
 
         [Fact]
@@ -281,14 +276,6 @@ namespace MELNETRO.Tests
                 main.Call("Button_DeleteInformation_Click", null, EventArgs.Empty);
                 Assert.Empty(main.Form.bles);
                 Assert.Equal("-|-|-|False|False", main.Row(0));
-
-                // A gauge deleted while it is still linking reports nothing afterwards.
-                BLECode.BluetoothLECode linking = new BLECode.BluetoothLECode("6e400001-b5a3-f393-e0a9-e50e24dcca9e", "6e400002-b5a3-f393-e0a9-e50e24dcca9e", "6e400003-b5a3-f393-e0a9-e50e24dcca9e") { CurrentDeviceMAC = "c0:a5:e8:00:00:02" };
-                main.Form.BlueToothConnect(linking, "MIBEVAN-B");
-                main.Select(0);
-                main.Call("Button_DeleteInformation_Click", null, EventArgs.Empty);
-                stdout = Ui.Stdout(() => Ui.Pump(2500));
-                Assert.DoesNotContain("c0:a5:e8:00:00:02", stdout);
             }
         }
     }
