@@ -136,7 +136,7 @@ namespace DALLANIA_III_Library
         /// <summary>
         /// 停止串口线程并关闭串口
         /// </summary>
-        public void ClosePortTherd()
+        public void ClosePortThread()
         {
             running = false;
             if (portThread != null)

@@ -58,7 +58,7 @@ namespace ExcelHelper
         /// <summary>
         /// Index 0 is a placeholder so that A to Z sit at 1 to 26, matching column numbers.
         /// </summary>
-        private readonly string[] colummnStr = new string[] {".","A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+        private readonly string[] columnStr = new string[] {".","A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
         /// <summary>
         /// Points already handed out, stored in {x, y} order before any swap by C_R_bl.
         /// </summary>
@@ -259,7 +259,7 @@ namespace ExcelHelper
             // Index 0 returns "." and a negative index throws.
             if (index <= 26)
             {
-                outstr = colummnStr[index];
+                outstr = columnStr[index];
             }
             // Uses bijective base 26. For 28, (27 % 26) + 1 = 2 gives "B", then n = 1 gives "A",
             // so the result is "AB". Above 17576 the result is an empty string.
@@ -268,7 +268,7 @@ namespace ExcelHelper
                 int n = index;
                 while (n > 0)
                 {
-                    outstr = colummnStr[(n - 1) % 26 + 1] + outstr;
+                    outstr = columnStr[(n - 1) % 26 + 1] + outstr;
                     n = (n - 1) / 26;
                 }
             }
@@ -286,7 +286,7 @@ namespace ExcelHelper
             // character not in the table counts as -1.
             int backnum = 0;
             char[] ch = str.ToArray<char>();
-            List<string> LE = colummnStr.ToList<string>();
+            List<string> LE = columnStr.ToList<string>();
             switch (ch.Length)
             {
                 case 1:

@@ -21,10 +21,10 @@ namespace MELNETRO
             marg.m_Left = -1;
             marg.m_Right = -1;
             marg.m_Top = -1;
-            marg.m_Buttom = -1;
+            marg.m_Bottom = -1;
 
             // dwmapi only exists from major version 6. If composition is off, en stays 0, which
-            // Form1_Paint checks.
+            // DialogNum_Paint checks.
             if (System.Environment.OSVersion.Version.Major >= 6)
             {
                 DialogNum.DwmIsCompositionEnabled(ref this.en);
@@ -33,7 +33,7 @@ namespace MELNETRO
                     DialogNum.DwmExtendFrameIntoClientArea(this.Handle, ref marg);
                 }
             }
-            this.Paint += new PaintEventHandler(this.Form1_Paint);
+            this.Paint += new PaintEventHandler(this.DialogNum_Paint);
         }
 
         private void DialogNum_Load(object sender, EventArgs e)
@@ -62,7 +62,7 @@ namespace MELNETRO
             this.Top = 0;
         }
 
-        private void Form1_Paint(object sender, PaintEventArgs e)
+        private void DialogNum_Paint(object sender, PaintEventArgs e)
         {
             if (this.en > 0)
             {
@@ -167,7 +167,7 @@ namespace MELNETRO
             base.Region = region;
             oldRegion?.Dispose();
             BackColor = Color.FromArgb(255, 96, 125, 139);
-            // Raises Paint, so Form1_Paint runs.
+            // Raises Paint, so DialogNum_Paint runs.
             base.OnPaint(pe);
         }
 
@@ -175,8 +175,8 @@ namespace MELNETRO
         {
             DialogNum.ReleaseCapture();
             // Releasing capture and then posting a non-client left-button-down with hit test
-            // caption (161, 2) makes Windows drag the borderless window as if by its title bar.
-            DialogNum.SendMessage(base.Handle, 161, 2, 0);
+            // caption makes Windows drag the borderless window as if by its title bar.
+            DialogNum.SendMessage(base.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
         }
 
         private enum MouseActionType
@@ -191,7 +191,7 @@ namespace MELNETRO
             public int m_Left;
             public int m_Right;
             public int m_Top;
-            public int m_Buttom;
+            public int m_Bottom;
         }
 
         [DllImport("dwmapi.dll")]
@@ -206,7 +206,7 @@ namespace MELNETRO
         [DllImport("user32.dll")]
         public static extern bool SendMessage(IntPtr hwnd, int wMsg, int wParam, int lParam);
 
-        private const int VM_NCLBUTTONDOWN = 161;
+        private const int WM_NCLBUTTONDOWN = 161;
 
         private const int HTCAPTION = 2;
 
@@ -320,7 +320,7 @@ namespace MELNETRO
         private void Panel1_MouseDown(object sender, MouseEventArgs e)
         {
             DialogNum.ReleaseCapture();
-            DialogNum.SendMessage(base.Handle, 161, 2, 0);
+            DialogNum.SendMessage(base.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
         }
     }
 }

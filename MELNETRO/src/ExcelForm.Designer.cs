@@ -232,7 +232,7 @@ namespace MELNETRO
             this.comboBox_mac.Name = "comboBox_mac";
             this.comboBox_mac.Size = new System.Drawing.Size(101, 25);
             this.comboBox_mac.TabIndex = 13;
-            this.comboBox_mac.SelectedIndexChanged += new System.EventHandler(this.ComboBox1_SelectedIndexChanged);
+            this.comboBox_mac.SelectedIndexChanged += new System.EventHandler(this.ComboBox_mac_SelectedIndexChanged);
             // 
             // label1
             // 

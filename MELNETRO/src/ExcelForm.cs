@@ -19,7 +19,7 @@ namespace MELNETRO
         /// Index 0 holds a placeholder so that letters are 1-based, like Excel column numbers: "A"
         /// is at index 1 and "Z" at 26.
         /// </summary>
-        private readonly string[] colummnStr = { ".", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+        private readonly string[] columnStr = { ".", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
         private readonly MainForm main;
         private bool saveCompleted = true;
         /// <summary>
@@ -511,7 +511,7 @@ namespace MELNETRO
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ComboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void ComboBox_mac_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (comboBox_mac.SelectedIndex >= 0)
             {
@@ -615,7 +615,7 @@ namespace MELNETRO
                 {
                     // New devices go in before the trailing "All" entry so that it stays last, and
                     // "All" is never added twice. Colons are removed from the MAC so it matches
-                    // the lookup in WrtieExcel. Nothing happens while DeviceMac is empty, which is
+                    // the lookup in WriteExcel. Nothing happens while DeviceMac is empty, which is
                     // the case before ClearDeviceMac or ProjectInit has added "All".
                     DeviceMac.Insert((DeviceMac.Count - 1), new string[2] { Mac.Replace(":", ""), DeviceName });
                 }
@@ -743,7 +743,7 @@ namespace MELNETRO
         /// </summary>
         /// <param name="value"></param>
         /// <param name="Mac"></param>
-        public void WrtieExcel(string value, string Mac)
+        public void WriteExcel(string value, string Mac)
         {
             int index = 0;
             // In single-scheme mode every gauge writes through the "All" scheme. Otherwise the
@@ -823,7 +823,7 @@ namespace MELNETRO
         }
 
         /// <summary>
-        /// Converts a 1-based column number to letters using colummnStr, where A=1 and Z=26. Two
+        /// Converts a 1-based column number to letters using columnStr, where A=1 and Z=26. Two
         /// letters run from 27 ("AA") to 702 ("ZZ"): 28 gives 27/26=1 and 27%26+1=2, so "AB", and
         /// 52 gives "AZ". Three letters run from 703 ("AAA") to 18278 ("ZZZ"): 731 is 28 past 703,
         /// and 28/676+1=1, 28%676/26+1=2 and 28%26+1=3 give "ABC". Larger numbers return an empty
@@ -834,29 +834,29 @@ namespace MELNETRO
             string str = string.Empty;
             if (index <= 26)
             {
-                str = colummnStr[(index)];
+                str = columnStr[(index)];
             }
             if (index > 26 & index <= (26 * 26 + 26))
             {
-                str = colummnStr[((index - 1) / 26)] + colummnStr[((index - 1) % 26 + 1)];
+                str = columnStr[((index - 1) / 26)] + columnStr[((index - 1) % 26 + 1)];
             }
             if (index > (26 * 26 + 26) & index <= (26 * 26 * 26 + 26 * 26 + 26))
             {
-                str = colummnStr[((index - 703) / 676 + 1)] + colummnStr[((index - 703) % 676 / 26 + 1)] + colummnStr[((index - 703) % 26 + 1)];
+                str = columnStr[((index - 703) / 676 + 1)] + columnStr[((index - 703) % 676 / 26 + 1)] + columnStr[((index - 703) % 26 + 1)];
             }
             return str;
         }
 
         /// <summary>
         /// Reverse of GetColumnEN for one to three letters: "AB" gives 1*26+2=28 and "ABC" gives
-        /// 1*676+2*26+3=731. Any other length returns 0. A character not in colummnStr counts as
+        /// 1*676+2*26+3=731. Any other length returns 0. A character not in columnStr counts as
         /// -1.
         /// </summary>
         public int GetColumnNum(string str)
         {
             int i = 0;
             char[] charArr = str.ToArray();
-            List<string> lsitStr = colummnStr.ToList();
+            List<string> lsitStr = columnStr.ToList();
             switch (charArr.Length)
             {
                 case 1:

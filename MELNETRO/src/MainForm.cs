@@ -156,11 +156,11 @@ namespace MELNETRO
                             {
                                 // Both branches make the same call, because SetBeepBLE reads cell
                                 // 4 itself and toggles it.
-                                SerBeep(e.RowIndex);
+                                SetBeep(e.RowIndex);
                             }
                             else
                             {
-                                SerBeep(e.RowIndex);
+                                SetBeep(e.RowIndex);
                             }
                         }
                         break;
@@ -434,7 +434,7 @@ namespace MELNETRO
             SaveOutPutModel();
             BCF.StopBLE();
             FullCloseBLE();
-            DALLANIA_Com.ClosePortTherd();
+            DALLANIA_Com.ClosePortThread();
         }
 
         private void Button_DeleteInformation_Click(object sender, EventArgs e)
@@ -1344,7 +1344,7 @@ namespace MELNETRO
         /// 蜂鸣器设置
         /// </summary>
         /// <param name="index"></param>
-        private void SerBeep(int index)
+        private void SetBeep(int index)
         {
             //设备链接模式
             switch (PublicClass.connectType)
@@ -1388,7 +1388,7 @@ namespace MELNETRO
             // are skipped as well.
             if (excelForm.InputBL)
             {
-                excelForm.WrtieExcel(str, MAC);
+                excelForm.WriteExcel(str, MAC);
             }
             else
             {

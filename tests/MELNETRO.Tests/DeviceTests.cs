@@ -100,7 +100,7 @@ namespace MELNETRO.Tests
 
         public void Dispose()
         {
-            tool.ClosePortTherd();
+            tool.ClosePortThread();
             dongle.Dispose();
         }
 

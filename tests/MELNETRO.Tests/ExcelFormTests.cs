@@ -162,12 +162,12 @@ namespace MELNETRO.Tests
             inputPoints.ForEach(p => p.InputPointInit());
 
             Assert.True(Control<CheckBox>("checkBox_InputSingle").Checked);
-            excel.WrtieExcel("1.25", "c0:a5:e8:00:00:02");
-            excel.WrtieExcel("-0.30", "c0:a5:e8:00:00:01");
-            Assert.Equal(new[] { "温馨提示|量具All：All测量已完成" }, Ui.Answering(DialogResult.OK, () => excel.WrtieExcel("9", "c0:a5:e8:00:00:01")));
+            excel.WriteExcel("1.25", "c0:a5:e8:00:00:02");
+            excel.WriteExcel("-0.30", "c0:a5:e8:00:00:01");
+            Assert.Equal(new[] { "温馨提示|量具All：All测量已完成" }, Ui.Answering(DialogResult.OK, () => excel.WriteExcel("9", "c0:a5:e8:00:00:01")));
             Click("checkBox_InputMultiple");
-            excel.WrtieExcel("7", "c0:a5:e8:00:00:01");
-            excel.WrtieExcel("8", "c0:a5:e8:00:00:09");
+            excel.WriteExcel("7", "c0:a5:e8:00:00:01");
+            excel.WriteExcel("8", "c0:a5:e8:00:00:09");
 
             string saved = Path.Combine(dir, "saved.xlsx");
             Ui.Answering(DialogResult.OK, () => Ui.Call(excel, "WebExcelSave"), saved);
