@@ -286,20 +286,20 @@ namespace ExcelHelper
             // character not in the table counts as -1.
             int backnum = 0;
             char[] ch = str.ToArray<char>();
-            List<string> LE = columnStr.ToList<string>();
+            List<string> letters = columnStr.ToList<string>();
             switch (ch.Length)
             {
                 case 1:
-                    backnum = LE.FindIndex(delegate (string x) { return x.Equals(ch[0].ToString()); });
+                    backnum = letters.FindIndex(delegate (string x) { return x.Equals(ch[0].ToString()); });
                     break;
                 case 2:
                     // For "AB": 1 * 26 + 2 = 28.
-                    backnum = LE.FindIndex(delegate (string x) { return x.Equals(ch[0].ToString()); }) * 26 + LE.FindIndex(delegate (string x) { return x.Equals(ch[1].ToString()); });
+                    backnum = letters.FindIndex(delegate (string x) { return x.Equals(ch[0].ToString()); }) * 26 + letters.FindIndex(delegate (string x) { return x.Equals(ch[1].ToString()); });
                     break;
                 case 3:
-                    backnum = LE.FindIndex(delegate (string x) { return x.Equals(ch[0].ToString()); }) * 26*26 +
-                    LE.FindIndex(delegate (string x) { return x.Equals(ch[1].ToString()); })*26+
-                    LE.FindIndex(delegate (string x) { return x.Equals(ch[2].ToString()); });
+                    backnum = letters.FindIndex(delegate (string x) { return x.Equals(ch[0].ToString()); }) * 26*26 +
+                    letters.FindIndex(delegate (string x) { return x.Equals(ch[1].ToString()); })*26+
+                    letters.FindIndex(delegate (string x) { return x.Equals(ch[2].ToString()); });
                     break;
             }
             return backnum;

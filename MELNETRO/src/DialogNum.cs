@@ -15,7 +15,7 @@ namespace MELNETRO
             InitializeComponent();
             this.mouseActionType = DialogNum.MouseActionType.None;
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
-            this.en = 0;
+            this.compositionEnabled = 0;
             DialogNum.MARGINS marg;
             // Margins of -1 extend the frame over the whole client area.
             marg.m_Left = -1;
@@ -23,12 +23,12 @@ namespace MELNETRO
             marg.m_Top = -1;
             marg.m_Bottom = -1;
 
-            // dwmapi only exists from major version 6. If composition is off, en stays 0, which
-            // DialogNum_Paint checks.
+            // dwmapi only exists from major version 6. If composition is off, compositionEnabled
+            // stays 0, which DialogNum_Paint checks.
             if (System.Environment.OSVersion.Version.Major >= 6)
             {
-                DialogNum.DwmIsCompositionEnabled(ref this.en);
-                if (this.en > 0)
+                DialogNum.DwmIsCompositionEnabled(ref this.compositionEnabled);
+                if (this.compositionEnabled > 0)
                 {
                     DialogNum.DwmExtendFrameIntoClientArea(this.Handle, ref marg);
                 }
@@ -64,7 +64,7 @@ namespace MELNETRO
 
         private void DialogNum_Paint(object sender, PaintEventArgs e)
         {
-            if (this.en > 0)
+            if (this.compositionEnabled > 0)
             {
                 Graphics graphics = e.Graphics;
                 SolidBrush solidBrush = new SolidBrush(Color.FromArgb(255, 96, 125, 139));
@@ -210,7 +210,7 @@ namespace MELNETRO
 
         private const int HTCAPTION = 2;
 
-        private int en;
+        private int compositionEnabled;
 
         private MouseActionType mouseActionType;
 

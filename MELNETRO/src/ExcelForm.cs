@@ -45,7 +45,7 @@ namespace MELNETRO
         /// 当前加载的Excel，WebBrowser_DocumentCompleted 中绑定
         /// </summary>
         private ExcelRW excelWrite;
-        private readonly Regex cd = new Regex("^[A-Z]+$"); // 只允许输入大写字母
+        private readonly Regex upperCase = new Regex("^[A-Z]+$"); // 只允许输入大写字母
 
         public ExcelForm(bool inputbl, MainForm mainForm)
         {
@@ -310,7 +310,7 @@ namespace MELNETRO
         /// </summary>
         private void EN_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (cd.IsMatch(e.KeyChar.ToString()) || e.KeyChar.ToString() == "J")
+            if (upperCase.IsMatch(e.KeyChar.ToString()) || e.KeyChar.ToString() == "J")
             {
                 e.Handled = false;
             }
@@ -404,13 +404,13 @@ namespace MELNETRO
                     for (int i = 0; i < totalMac; i++)
                     {
                         string mac = xmlRW.variableValuTwo("输出方案", "MAC" + (i + 1).ToString(), "MAC" + (i + 1).ToString());
-                        string DiviceName = xmlRW.variableValuTwo("输出方案", "MAC" + (i + 1).ToString(), "DviceName");
+                        string deviceName = xmlRW.variableValuTwo("输出方案", "MAC" + (i + 1).ToString(), "DviceName");
                         string sheetName = xmlRW.variableValuTwo("输出方案", "MAC" + (i + 1).ToString(), "SheetName");
                         // Schemes are appended in file order. Save writes inputPoints with "All"
                         // last, so "All" is still last after loading. AddDeviceMac skips the "All"
                         // scheme because ClearDeviceMac has already added it.
-                        AddDeviceMac(mac, DiviceName);
-                        inputPoints.Add(new InputPoint(mac, DiviceName, sheetName));
+                        AddDeviceMac(mac, deviceName);
+                        inputPoints.Add(new InputPoint(mac, deviceName, sheetName));
                         inputPoints[i].C_R_bl = checkBox_coolumn.Checked;
                         int total = Convert.ToInt32(xmlRW.variableValuTwo("输出方案", "MAC" + (i + 1).ToString(), "X方向个数"));
                         for (int j = 0; j < total; j++)
@@ -623,9 +623,9 @@ namespace MELNETRO
                 // The combo box items follow DeviceMac in order, so SelectedIndex is also an index
                 // into DeviceMac.
                 comboBox_mac.Items.Clear();
-                foreach (String[] aa in DeviceMac)
+                foreach (String[] device in DeviceMac)
                 {
-                    comboBox_mac.Items.Add(aa[1]);
+                    comboBox_mac.Items.Add(device[1]);
                 }
             }
         }
@@ -636,9 +636,9 @@ namespace MELNETRO
         public void RefreshDeviceMac()
         {
             comboBox_mac.Items.Clear();
-            foreach (String[] a in DeviceMac)
+            foreach (String[] device in DeviceMac)
             {
-                comboBox_mac.Items.Add(a[1]);
+                comboBox_mac.Items.Add(device[1]);
             }
             // Selects "All", the last entry. With an empty list this sets -1, which clears the
             // selection.
@@ -856,19 +856,19 @@ namespace MELNETRO
         {
             int i = 0;
             char[] charArr = str.ToArray();
-            List<string> lsitStr = columnStr.ToList();
+            List<string> listStr = columnStr.ToList();
             switch (charArr.Length)
             {
                 case 1:
-                    i = lsitStr.FindIndex(x => x.Equals(charArr[0].ToString()));
+                    i = listStr.FindIndex(x => x.Equals(charArr[0].ToString()));
                     break;
 
                 case 2:
-                    i = lsitStr.FindIndex(x => x.Equals(charArr[0].ToString())) * 26 + lsitStr.FindIndex(x => x.Equals(charArr[1].ToString()));
+                    i = listStr.FindIndex(x => x.Equals(charArr[0].ToString())) * 26 + listStr.FindIndex(x => x.Equals(charArr[1].ToString()));
                     break;
 
                 case 3:
-                    i = lsitStr.FindIndex(x => x.Equals(charArr[0].ToString())) * 26 * 26 + lsitStr.FindIndex(x => x.Equals(charArr[1].ToString())) * 26 + lsitStr.FindIndex(x => x.Equals(charArr[2].ToString()));
+                    i = listStr.FindIndex(x => x.Equals(charArr[0].ToString())) * 26 * 26 + listStr.FindIndex(x => x.Equals(charArr[1].ToString())) * 26 + listStr.FindIndex(x => x.Equals(charArr[2].ToString()));
                     break;
             }
             return i;

@@ -205,14 +205,14 @@ namespace MELNETRO
                             // Serial devices are found by ConnectNum equal to the row index, on
                             // the port selected in comboBox_com. If the port is missing nothing
                             // happens. If the device is missing the row is blanked.
-                            int comQrcindex = DALLANIA_Com.PortComs.FindIndex(x => x.sp.PortName == GetText(comboBox_com));
-                            if (comQrcindex >= 0)
+                            int comindex = DALLANIA_Com.PortComs.FindIndex(x => x.sp.PortName == GetText(comboBox_com));
+                            if (comindex >= 0)
                             {
 
-                                int comindex = DALLANIA_Com.PortComs[comQrcindex].Device_MAC_NAME.FindIndex(x => x.ConnectNum == e.RowIndex);
-                                if (comindex >= 0)
+                                int deviceindex = DALLANIA_Com.PortComs[comindex].Device_MAC_NAME.FindIndex(x => x.ConnectNum == e.RowIndex);
+                                if (deviceindex >= 0)
                                 {
-                                    DALLANIA_Com.PortComs[comQrcindex].Device_MAC_NAME[comindex].output = true;
+                                    DALLANIA_Com.PortComs[comindex].Device_MAC_NAME[deviceindex].output = true;
 
                                 }
                                 else
@@ -226,14 +226,14 @@ namespace MELNETRO
                         else
                         {
                             DGV_DeviceList.Rows[e.RowIndex].Cells[5].Value = false;
-                            int comQrcindex = DALLANIA_Com.PortComs.FindIndex(x => x.sp.PortName == GetText(comboBox_com));
-                            if (comQrcindex >= 0)
+                            int comindex = DALLANIA_Com.PortComs.FindIndex(x => x.sp.PortName == GetText(comboBox_com));
+                            if (comindex >= 0)
                             {
 
-                                int comindex = DALLANIA_Com.PortComs[comQrcindex].Device_MAC_NAME.FindIndex(x => x.ConnectNum == e.RowIndex);
-                                if (comindex >= 0)
+                                int deviceindex = DALLANIA_Com.PortComs[comindex].Device_MAC_NAME.FindIndex(x => x.ConnectNum == e.RowIndex);
+                                if (deviceindex >= 0)
                                 {
-                                    DALLANIA_Com.PortComs[comQrcindex].Device_MAC_NAME[comindex].output = false;
+                                    DALLANIA_Com.PortComs[comindex].Device_MAC_NAME[deviceindex].output = false;
                                 }
                                 else
                                 {
@@ -522,14 +522,14 @@ namespace MELNETRO
 
                 if (index >= 0)
                 {
-                    int comQrcindex = DALLANIA_Com.PortComs.FindIndex(x => x.sp.PortName == GetText(comboBox_com));
-                    if (comQrcindex >= 0)
+                    int comindex = DALLANIA_Com.PortComs.FindIndex(x => x.sp.PortName == GetText(comboBox_com));
+                    if (comindex >= 0)
                     {
 
-                        int comindex = DALLANIA_Com.PortComs[comQrcindex].Device_MAC_NAME.FindIndex(x => x.ConnectNum == index);
-                        if (comindex >= 0)
+                        int deviceindex = DALLANIA_Com.PortComs[comindex].Device_MAC_NAME.FindIndex(x => x.ConnectNum == index);
+                        if (deviceindex >= 0)
                         {
-                            DALLANIA_Com.PortComs[comQrcindex].Device_MAC_NAME.RemoveAt(comindex);
+                            DALLANIA_Com.PortComs[comindex].Device_MAC_NAME.RemoveAt(deviceindex);
                             WriteComPort(PortInstructionsType.DeleteDevice, index);
                             AddDGV(index, "-", "-", "-", false, false);
                         }
@@ -644,8 +644,8 @@ namespace MELNETRO
         private void GetValue(BLECode.MsgType type, string str, string ID)
         {
             PublicClass.log.Debug(type.ToString() + ",Id =" + ID + ",str=" + str);
-            int modelType = GetBlueToothIndex(ID);
-            if (modelType >= 0)
+            int index = GetBlueToothIndex(ID);
+            if (index >= 0)
             {
                 switch (type)
                 {
@@ -662,8 +662,8 @@ namespace MELNETRO
                         {
                             // Writing the status cell raises CellValueChanged, which switches the
                             // buzzer off when the text is the success text.
-                            DGV_DeviceList.Rows[modelType].Cells[3].Value = str;
-                            bles[modelType].CTS = str;
+                            DGV_DeviceList.Rows[index].Cells[3].Value = str;
+                            bles[index].CTS = str;
                         }
                         break;
                     case BLECode.MsgType.BlueToothTypeName:
@@ -793,11 +793,11 @@ namespace MELNETRO
         private void FullCloseBLE()
         {
             // Every entry is disposed, also one still linking, and its handlers are removed.
-            foreach(var variable in bles)
+            foreach(var ble in bles)
             {
-                variable.bluetoothLE.ValueChanged -= GetValue;
-                variable.bluetoothLE.DataChanged -= GetData;
-                variable.bluetoothLE.Dispose();
+                ble.bluetoothLE.ValueChanged -= GetValue;
+                ble.bluetoothLE.DataChanged -= GetData;
+                ble.bluetoothLE.Dispose();
             }
             bles.Clear();
             RefreshDGV_BLE();
@@ -962,15 +962,15 @@ namespace MELNETRO
                             // state, on the UI thread while the port thread waits.
                             this.Invoke(new EventHandler(delegate
                             {
-                            foreach (var auto in DALLANIA_Com.PortComs[PortComsIndex].Device_MAC_NAME)
+                            foreach (var device in DALLANIA_Com.PortComs[PortComsIndex].Device_MAC_NAME)
                             {
-                                if (auto.Connectbl)
+                                if (device.Connectbl)
                                 {
-                                    AddDGV(auto.ConnectNum, auto.DeviceMac, auto.DeviceName, "设备已链接", auto.beep, auto.output);
+                                    AddDGV(device.ConnectNum, device.DeviceMac, device.DeviceName, "设备已链接", device.beep, device.output);
                                 }
                                 else
                                 {
-                                    AddDGV(auto.ConnectNum, auto.DeviceMac, auto.DeviceName, "-", auto.beep, auto.output);
+                                    AddDGV(device.ConnectNum, device.DeviceMac, device.DeviceName, "-", device.beep, device.output);
                                 }
 
                             }
@@ -979,17 +979,16 @@ namespace MELNETRO
                         }
                     case ComMsgType.RestartConnect:
                         {
-                            int bankindex = DALLANIA_Com.PortComs.FindIndex(x=> x.sp.PortName == portname);
-                            if (bankindex >= 0)
+                            if (PortComsIndex >= 0)
                             {
-                            int index = DALLANIA_Com.PortComs[bankindex].Device_MAC_NAME.FindIndex(x => x.ConnectNum == Convert.ToInt32(Num));
+                            int index = DALLANIA_Com.PortComs[PortComsIndex].Device_MAC_NAME.FindIndex(x => x.ConnectNum == Convert.ToInt32(Num));
                             if (index >= 0)
                             {
                                 // Reconnection runs on a pool thread so this handler returns at
                                 // once.
                                 ThreadPool.QueueUserWorkItem(o =>
                                 {
-                                    ReconnectDevice(bankindex, index);
+                                    ReconnectDevice(PortComsIndex, index);
                                 });
                             
                             }
@@ -1216,14 +1215,14 @@ namespace MELNETRO
 
         private void CloseComDeviceConnect()
         {
-            foreach(var vari in DALLANIA_Com.PortComs)
+            foreach(var port in DALLANIA_Com.PortComs)
             {
                 // Only ports with devices get DisconnectAll, and their device lists are then
                 // cleared.
-                if (vari.Device_MAC_NAME.Count > 0)
+                if (port.Device_MAC_NAME.Count > 0)
                 {
-                    DALLANIA_Com.WriteATCom(PortInstructionsType.DisconnectAll, vari.sp, 0);
-                    vari.Device_MAC_NAME.Clear();
+                    DALLANIA_Com.WriteATCom(PortInstructionsType.DisconnectAll, port.sp, 0);
+                    port.Device_MAC_NAME.Clear();
                 }
             }
         }
@@ -1412,16 +1411,16 @@ namespace MELNETRO
 
                 if (!strSendmsg.Equals(string.Empty))
                 {
-                    foreach (char vari in strSendmsg.ToCharArray())
+                    foreach (char c in strSendmsg.ToCharArray())
                     {
-                        SendMessage(vari);
+                        SendMessage(c);
                     }
                 }
 
                 SendMessages(PublicClass.outPutModel[0]);
-                foreach (char vari in str.ToCharArray())
+                foreach (char c in str.ToCharArray())
                 {
-                    SendMessage(vari);
+                    SendMessage(c);
                 }
                 SendMessages(PublicClass.outPutModel[2]);
 
@@ -1473,9 +1472,9 @@ namespace MELNETRO
                 // connected at once.
                 if (xmlAdd.variableValu("设备链接列表", "链接模式") == "BLE")
                 {
-                    int peopleInt = Convert.ToInt32(xmlAdd.variableValu("设备链接列表", "设备个数"));
+                    int deviceCount = Convert.ToInt32(xmlAdd.variableValu("设备链接列表", "设备个数"));
 
-                    for (int i = 0; i < peopleInt; i++)
+                    for (int i = 0; i < deviceCount; i++)
                     {
                         // Keys are 1-based: "设备1ID", "设备1Name", and so on.
                         string DeviceID = xmlAdd.variableValu("设备链接列表", "设备" + (i + 1).ToString() + "ID");
@@ -1776,11 +1775,11 @@ namespace MELNETRO
                 
                 foreach(DataGridViewRow row in DGV_DeviceList.Rows)
                 {
-                    string MAC_Bulid = row.Cells[1].Value.ToString();
+                    string Mac_ID = row.Cells[1].Value.ToString();
                     string Mac_Name = row.Cells[2].Value.ToString();
-                    if (MAC_Bulid != "-")
+                    if (Mac_ID != "-")
                     {
-                        excelForm.AddDeviceMac(MAC_Bulid, Mac_Name);
+                        excelForm.AddDeviceMac(Mac_ID, Mac_Name);
                     }
                     
                 }
@@ -1809,21 +1808,21 @@ namespace MELNETRO
         /// </summary>
         private void timerOut_Tick(object sender, EventArgs e)
         {
-            foreach(var vari in DALLANIA_Com.PortComs)
+            foreach(var port in DALLANIA_Com.PortComs)
             {
-                foreach(var varin in vari.Device_MAC_NAME)
+                foreach(var device in port.Device_MAC_NAME)
                 {
-                    if (varin.Connectbl)
+                    if (device.Connectbl)
                     {
-                        TimeSpan ts = DateTime.Now.Subtract(varin.time);
+                        TimeSpan ts = DateTime.Now.Subtract(device.time);
                         if (ts.TotalSeconds >= 900)
                         {
 
                             // The frame has the same layout as in SetBeep_Com. For example,
                             // ConnectNum 2 with beep off gives "A102A101010D0A".
-                            string str = "A10" + varin.ConnectNum.ToString("0") + "A101";
+                            string str = "A10" + device.ConnectNum.ToString("0") + "A101";
 
-                            if (varin.beep)
+                            if (device.beep)
                             {
                                  str += "000D0A";
                             }
@@ -1832,8 +1831,8 @@ namespace MELNETRO
                                 str += "010D0A";
                             }
                             byte[] list = DALLANIA_Com_Tool.StrToHexByte(str);
-                            vari.sp.Write(list, 0, list.Length);
-                            varin.time = DateTime.Now;
+                            port.sp.Write(list, 0, list.Length);
+                            device.time = DateTime.Now;
                         }
                     }
                 }

@@ -119,9 +119,6 @@ namespace XmlOperation
             sfd.RestoreDirectory = true;
             if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                string sFilePath = sfd.FileName.ToString();
-                string strFileName = System.IO.Path.GetFileName(sFilePath);
-                string strFilePath = System.IO.Path.GetDirectoryName(sFilePath);
                 docWrite.Save(sfd.FileName);
                 return true;
             }
@@ -149,16 +146,15 @@ namespace XmlOperation
         /// <param name="ProjectName">方案名</param>
         public bool loadXml(out string ProjectName)
         {
-            object objNothing = System.Reflection.Missing.Value;
             // Default name that is returned when the dialog is cancelled.
             ProjectName = "输出方案名";
-            System.Windows.Forms.OpenFileDialog saveFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-            saveFileDialog1.Filter = "配置文件（*.xml）|*.xml";
-            if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            openFileDialog.Filter = "配置文件（*.xml）|*.xml";
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Keeps only the text before the first dot, so "a.b.xml" gives "a".
-                ProjectName = saveFileDialog1.SafeFileName.Split('.')[0];
-                docRead.Load(saveFileDialog1.FileName);
+                ProjectName = openFileDialog.SafeFileName.Split('.')[0];
+                docRead.Load(openFileDialog.FileName);
                 return true;
             }
             return false;
