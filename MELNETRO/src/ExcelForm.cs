@@ -421,7 +421,6 @@ namespace MELNETRO
                             inputPoints[i].AddPointRC(x, yStart, yEnd);
                         }
                     }
-                    int index = inputPoints.FindIndex(x => x.DeviceName == NowDeviceName);
                     // Selects the last entry, "All". This raises SelectedIndexChanged, which
                     // refreshes the list.
                     comboBox_mac.SelectedIndex = (DeviceMac.Count - 1);
@@ -431,7 +430,7 @@ namespace MELNETRO
             }
             catch (Exception ex)
             {
-                PublicClass.log.Error(ex.Message.ToString());
+                PublicClass.log.Error(ex.Message);
                 MessageBox.Show("出现异常，请重试", "温馨提示");
             }
         }
@@ -480,7 +479,7 @@ namespace MELNETRO
             }
             catch (Exception ex)
             {
-                PublicClass.log.Error(ex.Message.ToString());
+                PublicClass.log.Error(ex.Message);
                 panel1.Enabled = true;
                 MessageBox.Show("出现异常，请重试", "温馨提示");
             }
@@ -674,7 +673,6 @@ namespace MELNETRO
             gb_sheetset.Enabled = true;
             checkBox_InputMultiple.Enabled = true;
             checkBox_InputSingle.Enabled = true;
-            Object nothing = Missing.Value;
             OpenFileDialog openFileDialog = new OpenFileDialog() { Filter = "Excel文件（*.xlsx）|*.xlsx" };
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {

@@ -126,7 +126,7 @@ namespace MELNETRO
         {
             // Right-click moves the selection to the clicked row, so the context-menu handlers,
             // which read SelectedRows[0], act on that row.
-            if (e.RowIndex >= 0 && e.Button == MouseButtons.Right)//试验的时候出了一点小问题，所以날右鍵也会视爲左鍵的功能。
+            if (e.RowIndex >= 0 && e.Button == MouseButtons.Right)//试验的时候出了一点小问题，所以右键也会视为左键的功能。
             {
                 (sender as DataGridView).CurrentRow.Selected = false;
                 (sender as DataGridView).Rows[e.RowIndex].Selected = true;
@@ -291,7 +291,7 @@ namespace MELNETRO
 
             #region 文件路径
 
-            filePath = Application.StartupPath.ToString();
+            filePath = Application.StartupPath;
 
 
             #endregion
@@ -723,8 +723,7 @@ namespace MELNETRO
         {
             // Returns -1 when no entry has this MAC. With duplicate MACs the first entry is
             // returned.
-            int index = bles.FindIndex(x => x.bluetoothLE.CurrentDeviceMAC == ID);
-            return index;
+            return bles.FindIndex(x => x.bluetoothLE.CurrentDeviceMAC == ID);
         }
 
         /// <summary>
@@ -1097,7 +1096,7 @@ namespace MELNETRO
             }
             catch (Exception ee)
             {
-                PublicClass.log.Error(ee.Message.ToString());
+                PublicClass.log.Error(ee.Message);
             }
         }
 
@@ -1493,7 +1492,7 @@ namespace MELNETRO
             catch (Exception e)
             {
                 // A failure stops the loop, and devices added before it stay.
-                PublicClass.log.Error(e.Message.ToString());
+                PublicClass.log.Error(e.Message);
             }
         }
 
@@ -1521,7 +1520,7 @@ namespace MELNETRO
             }
             catch (Exception ee)
             {
-                PublicClass.log.Error(ee.Message.ToString());
+                PublicClass.log.Error(ee.Message);
             }
         }
 
@@ -1556,7 +1555,7 @@ namespace MELNETRO
             }
             catch (Exception e)
             {
-                PublicClass.log.Error(e.Message.ToString());
+                PublicClass.log.Error(e.Message);
             }
         }
 
@@ -1590,7 +1589,7 @@ namespace MELNETRO
             }
             catch (Exception ee)
             {
-                PublicClass.log.Error(ee.Message.ToString());
+                PublicClass.log.Error(ee.Message);
             }
         }
         #endregion
