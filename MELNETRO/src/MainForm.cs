@@ -1829,8 +1829,8 @@ namespace MELNETRO
                             {
                                 str += "010D0A";
                             }
-                            byte[] list = DALLANIA_Com_Tool.StrToHexByte(str);
-                            port.sp.Write(list, 0, list.Length);
+                            byte[] array = DALLANIA_Com_Tool.StrToHexByte(str);
+                            port.sp.Write(array, 0, array.Length);
                             device.time = DateTime.Now;
                         }
                     }
